@@ -42,11 +42,11 @@ namespace Library
             }
             else if (y > 0.0)
             {
-                return 3.141592653589793;
+                return 1.5707963267948966;
             }
             else if (y < 0.0)
             {
-                return -3.141592653589793;
+                return -1.5707963267948966;
             }
             else
             {

@@ -26,6 +26,7 @@ namespace ZWNesting
 			// Attaches only to the document that is active at this moment. Each call adds another
 			// handler, so calling Start twice refreshes twice per change.
 			doc.ImpliedSelectionChanged += new EventHandler(OnSelectionChanged);
+			_doc = doc;
 		}
 		private static void OnSelectionChanged(object sender, EventArgs e)
 		{
@@ -48,7 +49,14 @@ namespace ZWNesting
 
 		public static void Stop()
 		{
+			// Detaches from the document that Start attached to. Without a Start there is nothing to detach.
+			if (null != _doc)
+			{
+				_doc.ImpliedSelectionChanged -= new EventHandler(OnSelectionChanged);
+			}
 		}
+
+		private static Document _doc;
 
 		private static void OnSelectionAdded(object sender, SelectionAddedEventArgs e)
 		{

@@ -2,7 +2,6 @@ using ZWLibrary;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using License;
-using UserPC;
 using ZwSoft.ZwCAD.Runtime;
 
 namespace ZWNesting

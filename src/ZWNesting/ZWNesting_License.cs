@@ -1,5 +1,4 @@
 using License;
-using UserPC;
 using ZwSoft.ZwCAD.Runtime;
 using ZwSoft.ZwCAD.ApplicationServices;
 using ZwSoft.ZwCAD.Windows;

@@ -39,6 +39,7 @@ namespace ZWNesting
                 _ps.Style = PaletteSetStyles.ShowPropertiesMenu | PaletteSetStyles.ShowAutoHideButton | PaletteSetStyles.ShowCloseButton | PaletteSetStyles.NameEditable | PaletteSetStyles.Snappable | PaletteSetStyles.UsePaletteNameAsTitleForSingle;
                 _ps.DockEnabled = DockSides.Left | DockSides.Top;
                 _ps.EnableTransparency(true);
+                _ps.StateChanged += new PaletteSetStateEventHandler(OnPaletteClose);
 
                 _nestEntityTab = new ZWNesting_Paleta();
 
