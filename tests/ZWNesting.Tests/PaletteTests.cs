@@ -100,7 +100,18 @@ namespace ZWNesting.Tests
         {
             ZWNesting_Panel panel = new ZWNesting_Panel();
             Assert.Equal("Panel", panel.helpID());
+            Assert.Equal("Panel", ZWNesting_HelpCFG.Get("Panel_Help_btn"));
             Assert.True(File.Exists(panel.helppath()));
+            Find<Button>("_help_btn").PerformClick();
+        }
+
+        [Fact]
+        public void TT_ReadsThePickFirstSelectionWithOrWithoutOne()
+        {
+            Doc.Editor.SetImpliedSelection(new ObjectId[0]);
+            Test_cmd.Run();
+            Doc.Editor.SetImpliedSelection(NewObjects(2));
+            Test_cmd.Run();
         }
 
         [Fact]
