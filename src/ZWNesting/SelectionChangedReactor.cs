@@ -49,7 +49,8 @@ namespace ZWNesting
 
 		public static void Stop()
 		{
-			// Detaches from the document that Start attached to. Without a Start there is nothing to detach.
+			// Detaches from the document that Start attached to. Without a Start there is nothing
+			// to detach.
 			if (null != _doc)
 			{
 				_doc.ImpliedSelectionChanged -= new EventHandler(OnSelectionChanged);
