@@ -212,7 +212,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
             return id;
         }
 
-        public bool Has(ObjectId id)
+        internal bool Has(ObjectId id)
         {
             return _objects.ContainsKey(id);
         }

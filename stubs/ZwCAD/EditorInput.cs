@@ -37,10 +37,7 @@ namespace ZwSoft.ZwCAD.EditorInput
         internal PromptSelectionResult(SelectionSet value)
         {
             Value = value;
-            Status = null == value ? PromptStatus.Error : PromptStatus.OK;
         }
-
-        public PromptStatus Status { get; private set; }
 
         public SelectionSet Value { get; private set; }
     }

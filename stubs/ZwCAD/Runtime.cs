@@ -4,7 +4,7 @@ using System;
 namespace ZwSoft.ZwCAD.Runtime
 {
     [Flags]
-    public enum CommandFlags { Modal = 0, Redraw = 1, UsePickSet = 2 }
+    public enum CommandFlags { Redraw = 1, UsePickSet = 2 }
 
     [AttributeUsage(AttributeTargets.Method)]
     public class CommandMethodAttribute : Attribute
@@ -16,12 +16,9 @@ namespace ZwSoft.ZwCAD.Runtime
 
         public CommandMethodAttribute(string globalName, CommandFlags flags) : this(globalName)
         {
-            Flags = flags;
         }
 
         public string GlobalName { get; private set; }
-
-        public CommandFlags Flags { get; private set; }
     }
 
     public interface IExtensionApplication
