@@ -44,7 +44,7 @@ namespace Library
             {
                 try
                 {
-                    RegAppTable rat = (RegAppTable)trans.GetObject(db.RegAppTableId, OpenMode.ForWrite, false);
+                    RegAppTable rat = (RegAppTable)trans.GetObject(db.RegAppTableId, OpenMode.ForRead, false);
                     if (!rat.Has(regAppName))
                     {
                         rat.UpgradeOpen();

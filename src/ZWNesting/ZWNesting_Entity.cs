@@ -21,7 +21,7 @@ namespace ZWNesting
         internal static void SaveParameters(ObjectId id, int copies, bool allowcheck)
         {
             // The layout is the 1001 application-name item, then "Count" followed by copies, then
-            // "Rotable" followed by the flag, each value as a 16-bit integer. Copies() and
+            // "Rotable" followed by 1 or 0, each value as a 16-bit integer. Copies() and
             // Rotable() rely on each value directly following its name.
             ResultBuffer rb = new ResultBuffer(
                   new TypedValue(1001, _LABEL)
@@ -29,7 +29,7 @@ namespace ZWNesting
                   , new TypedValue((int)DxfCode.XDataInteger16, copies)
 
                   , new TypedValue((int)DxfCode.XDataAsciiString, _ROTABLE)
-                  , new TypedValue((int)DxfCode.XDataInteger16, allowcheck)
+                  , new TypedValue((int)DxfCode.XDataInteger16, allowcheck ? 1 : 0)
                   );
 
 

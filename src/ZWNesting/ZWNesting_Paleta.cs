@@ -41,8 +41,7 @@ namespace ZWNesting
 
                 bool allow = false;
 
-                // Indeterminate counts as not allowed, so saving a mixed selection turns rotation
-                // off for every object.
+                // Indeterminate keeps each object's own rotation, so a mixed selection stays mixed.
                 if (CheckState.Checked == _allow_rotations_check.CheckState)
                 {
                     allow = true;
@@ -55,7 +54,7 @@ namespace ZWNesting
                 {
                     for (int i = 0; i < _ids.Count; i++)
                     {
-                        ZWNesting_Entity.SaveParameters(_ids[i], copies, allow);
+                        ZWNesting_Entity.SaveParameters(_ids[i], copies, CheckState.Indeterminate == _allow_rotations_check.CheckState ? new ZWNesting_Entity(_ids[i]).Rotable() : allow);
                     }
                 }
 

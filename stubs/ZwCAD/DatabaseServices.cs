@@ -128,7 +128,8 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
         /// <summary>
         /// Setting replaces the items of each application named by a 1001 item in the buffer and
-        /// keeps those of the others. Values are stored as their group code types them.
+        /// keeps those of the others. Values are stored as their group code types them: a 16-bit
+        /// integer code takes only a whole number, and refuses a boolean.
         /// </summary>
         public ResultBuffer XData
         {
@@ -143,15 +144,17 @@ namespace ZwSoft.ZwCAD.DatabaseServices
             }
             set
             {
+                // Typed first, so a refused value leaves the object's xdata as it was.
+                TypedValue[] typed = Array.ConvertAll(value.AsArray(), tv => (int)DxfCode.XDataInteger16 == tv.TypeCode ? new TypedValue(tv.TypeCode, short.Parse(tv.Value.ToString())) : tv);
                 List<TypedValue> items = null;
-                foreach (TypedValue tv in value.AsArray())
+                foreach (TypedValue tv in typed)
                 {
                     if (1001 == tv.TypeCode)
                     {
                         items = new List<TypedValue>();
                         _xdata[(string)tv.Value] = items;
                     }
-                    items.Add((int)DxfCode.XDataInteger16 == tv.TypeCode ? new TypedValue(tv.TypeCode, Convert.ToInt16(tv.Value)) : tv);
+                    items.Add(tv);
                 }
             }
         }
@@ -166,8 +169,20 @@ namespace ZwSoft.ZwCAD.DatabaseServices
             return new ResultBuffer(items.ToArray());
         }
 
+        /// <summary>
+        /// Set while a transaction holds the object open for write.
+        /// </summary>
+        internal bool IsWriteEnabled;
+
+        /// <summary>
+        /// As in the host, an object already open for write can't be upgraded.
+        /// </summary>
         public void UpgradeOpen()
         {
+            if (IsWriteEnabled)
+            {
+                throw new InvalidOperationException("eWasOpenedForWrite");
+            }
         }
     }
 
@@ -240,10 +255,12 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
     /// <summary>
     /// Hands out the database's own objects, so changes stand at once; Commit has nothing left to do.
+    /// Dispose closes what the transaction opened for write.
     /// </summary>
     public class Transaction : IDisposable
     {
         private readonly Database _db;
+        private readonly List<DBObject> _openedForWrite = new List<DBObject>();
 
         internal Transaction(Database db)
         {
@@ -252,12 +269,18 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
         public DBObject GetObject(ObjectId id, OpenMode mode)
         {
-            return _db.GetObject(id);
+            DBObject obj = _db.GetObject(id);
+            if (OpenMode.ForWrite == mode && false == obj.IsWriteEnabled)
+            {
+                obj.IsWriteEnabled = true;
+                _openedForWrite.Add(obj);
+            }
+            return obj;
         }
 
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased)
         {
-            return _db.GetObject(id);
+            return GetObject(id, mode);
         }
 
         public void AddNewlyCreatedDBObject(DBObject obj, bool add)
@@ -270,6 +293,10 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
         public void Dispose()
         {
+            foreach (DBObject obj in _openedForWrite)
+            {
+                obj.IsWriteEnabled = false;
+            }
         }
     }
 }

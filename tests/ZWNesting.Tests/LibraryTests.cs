@@ -46,7 +46,8 @@ namespace ZWNesting.Tests
         [Fact]
         public void XData_SaveReplacesOnlyItsApplication()
         {
-            Database db = ZwSoft.ZwCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
+            ZwSoft.ZwCAD.ApplicationServices.Document doc = ZwSoft.ZwCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
+            Database db = doc.Database;
             ObjectId id = db.Add(new DBObject());
             Assert.Null(XData.Get(id, "Other"));
 
@@ -58,6 +59,7 @@ namespace ZWNesting.Tests
             TypedValue[] mine = XData.Get(id, "Mine").AsArray();
             Assert.Equal(2, mine.Length);
             Assert.Equal("second", mine[1].Value);
+            Assert.True(((RegAppTable)doc.TransactionManager.StartTransaction().GetObject(db.RegAppTableId, OpenMode.ForRead)).Has("Mine"));
         }
     }
 }

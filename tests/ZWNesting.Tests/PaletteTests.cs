@@ -84,6 +84,11 @@ namespace ZWNesting.Tests
                 Find<Button>("_save_btn").PerformClick();
                 Assert.Null(Library.XData.Get(fresh, "ZWNesting"));
 
+                copies.Text = "6";
+                Find<Button>("_save_btn").PerformClick();
+                Assert.False(new ZWNesting_Entity(three[0]).Rotable());
+                Assert.True(new ZWNesting_Entity(fresh).Rotable());
+
                 Doc.Editor.SetImpliedSelection(new ObjectId[0]);
                 Assert.Equal("", count.Text);
             }
