@@ -38,15 +38,15 @@ namespace Library
             }
             else if (x < 0.0)
             {
-                return Math.Atan(y / x) - 3.141592653589793;
+                return Math.Atan(y / x) - Math.PI;
             }
             else if (y > 0.0)
             {
-                return 1.5707963267948966;
+                return Math.PI / 2;
             }
             else if (y < 0.0)
             {
-                return -1.5707963267948966;
+                return -Math.PI / 2;
             }
             else
             {
