@@ -24,7 +24,7 @@ namespace ZWNesting
             // "Rotable" followed by 1 or 0, each value as a 16-bit integer. Copies() and
             // Rotable() rely on each value directly following its name.
             ResultBuffer rb = new ResultBuffer(
-                  new TypedValue(1001, _LABEL)
+                  new TypedValue((int)DxfCode.ExtendedDataRegAppName, _LABEL)
                   , new TypedValue((int)DxfCode.XDataAsciiString, _COUNT)
                   , new TypedValue((int)DxfCode.XDataInteger16, copies)
 

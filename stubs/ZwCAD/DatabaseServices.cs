@@ -43,7 +43,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
 
     public enum OpenMode { ForRead, ForWrite }
 
-    public enum DxfCode { XDataAsciiString = 1000, XDataInteger16 = 1070 }
+    public enum DxfCode { XDataAsciiString = 1000, ExtendedDataRegAppName = 1001, XDataInteger16 = 1070 }
 
     public struct TypedValue
     {
