@@ -1,6 +1,5 @@
 using ZwSoft.ZwCAD.ApplicationServices;
 using ZwSoft.ZwCAD.DatabaseServices;
-using ZwSoft.ZwCAD.EditorInput;
 
 namespace Library
 {
@@ -12,7 +11,6 @@ namespace Library
         public static void Save(ObjectId id, ResultBuffer rb, string AppName)
         {
             Document doc = ZwSoft.ZwCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
-            Editor ed = doc.Editor;
 
             ZwSoft.ZwCAD.DatabaseServices.TransactionManager tm = doc.TransactionManager;
             using (Transaction trans = tm.StartTransaction())
@@ -37,7 +35,6 @@ namespace Library
         {
             Document doc = ZwSoft.ZwCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             Database db = doc.Database;
-            Editor ed = doc.Editor;
 
             ZwSoft.ZwCAD.DatabaseServices.TransactionManager tm = doc.TransactionManager;
             using (Transaction trans = tm.StartTransaction())
@@ -72,7 +69,6 @@ namespace Library
         internal static ResultBuffer Get(ObjectId id, string Label)
         {
             Document doc = ZwSoft.ZwCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
-            Editor ed = doc.Editor;
 
             ZwSoft.ZwCAD.DatabaseServices.TransactionManager tm = doc.TransactionManager;
             using (Transaction trans = tm.StartTransaction())
