@@ -47,9 +47,9 @@ namespace ZWNesting
             {
                 // If loading fails, resourceManager stays null. The next Get then tries again and
                 // shows the error again.
-                Assembly btnAssembly = Assembly.UnsafeLoadFrom(ZWNestingApp.Path() + "\\_ZWNestingLP.dll");
+                Assembly resourceAssembly = Assembly.UnsafeLoadFrom(ZWNestingApp.Path() + "\\_ZWNestingLP.dll");
                 // This base name must match the embedded resources inside that DLL.
-                resourceManager = new ResourceManager("LP.Properties.Resources", btnAssembly);
+                resourceManager = new ResourceManager("LP.Properties.Resources", resourceAssembly);
             }
             catch (Exception e)
             {
