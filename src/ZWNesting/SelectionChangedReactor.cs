@@ -30,11 +30,10 @@ namespace ZWNesting
 		}
 		private static void OnSelectionChanged(object sender, EventArgs e)
 		{
-			SelectionSet selection = null;
 			var selectionResult = ZwSoft.ZwCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.SelectImplied();
 
 			// Value is null when nothing is pre-selected, and that case clears the panel.
-			selection = selectionResult.Value;
+			SelectionSet selection = selectionResult.Value;
 
 			if (null == selection)
 			{

@@ -49,8 +49,7 @@ namespace ZWNesting
 
         private string path()
         {
-            string _path_ = ZWNestingApp.Path() + "\\" + "help.cfg";
-            return _path_;
+            return ZWNestingApp.Path() + "\\help.cfg";
         }
 
         public static string Get(string cfgname)

@@ -130,7 +130,7 @@ namespace ZWNesting
             // shows nothing new.
             ZWNesting_Panel p = new ZWNesting_Panel();
             string auxpath = p.helppath();
-            string chmentrypoint = ZWNesting_HelpCFG.Get("Panel_Help_btn"); ;
+            string chmentrypoint = ZWNesting_HelpCFG.Get("Panel_Help_btn");
             // ".htm" is appended to the topic name. A key missing from help.cfg gives the topic
             // ".htm".
             System.Windows.Forms.Help.ShowHelp(this, auxpath, HelpNavigator.Topic, chmentrypoint + ".htm");

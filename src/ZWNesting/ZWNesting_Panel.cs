@@ -70,7 +70,7 @@ namespace ZWNesting
             // the panel.
             if (null == _ps)
             {
-                ZWNesting_Panel z = new ZWNesting_Panel();
+                new ZWNesting_Panel();
             }
 
             if (null != _nestEntityTab)
