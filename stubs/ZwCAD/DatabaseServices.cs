@@ -149,7 +149,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
                 List<TypedValue> items = null;
                 foreach (TypedValue tv in typed)
                 {
-                    if (1001 == tv.TypeCode)
+                    if ((int)DxfCode.ExtendedDataRegAppName == tv.TypeCode)
                     {
                         items = new List<TypedValue>();
                         _xdata[(string)tv.Value] = items;
